@@ -1,5 +1,7 @@
 // Stand-in for the client library that the samples were written against.
 using System;
+using System.Globalization;
+using System.IO;
 using System.Buffers.Binary;
 using System.Net;
 using System.Net.Sockets;
@@ -34,6 +36,17 @@ namespace Rebex.Net
 			// transmit timestamp: seconds and fraction since 1900
 			ulong stamp = BinaryPrimitives.ReadUInt64BigEndian(udp.Receive(ref from).AsSpan(40));
 			SystemClock.Set(new DateTime(1900, 1, 1).AddTicks((long)((UInt128)stamp * 10_000_000 >> 32)));
+		}
+	}
+
+	public static class Daytime
+	{
+		public static void SynchronizeSystemClock(string serverName)
+		{
+			using TcpClient tcp = new TcpClient(serverName, 13);
+			// ctime form in the server's local time, e.g. "Mon Dec  4 00:51:25 2026"
+			string line = new StreamReader(tcp.GetStream()).ReadLine();
+			SystemClock.Set(DateTime.ParseExact(line, "ddd MMM d HH:mm:ss yyyy", CultureInfo.InvariantCulture, DateTimeStyles.AllowInnerWhite).ToUniversalTime());
 		}
 	}
 }
