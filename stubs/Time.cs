@@ -1,8 +1,8 @@
 // Stand-in for the client library that the samples were written against.
 using System;
+using System.Buffers.Binary;
 using System.Globalization;
 using System.IO;
-using System.Buffers.Binary;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
